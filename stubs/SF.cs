@@ -24,7 +24,8 @@ namespace SF
             var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             for (int n = words.Length; n > 0; n--)
             {
-                var found = sets.Select(s => s.cmds.GetValueOrDefault(string.Join(" ", words, 0, n))).Where(c => c != null).ToList();
+                var name = string.Join(" ", words, 0, n);
+                var found = sets.Select(s => s.cmds.GetValueOrDefault(name)).Where(c => c != null).ToList();
                 int result = 0;
                 foreach (var cmd in found)
                 {
