@@ -85,10 +85,10 @@ namespace UnityEngine.UI
 {
     public class Toggle : MonoBehaviour
     {
-        bool value;
+        bool on;
         public UnityEvent<bool> onValueChanged = new();
         // Setting the value it already has fires nothing.
-        public bool isOn { get => value; set { if (this.value != value) onValueChanged.Invoke(this.value = value); } }
+        public bool isOn { get => on; set { if (on != value) onValueChanged.Invoke(on = value); } }
     }
 }
 
